@@ -29,7 +29,7 @@ namespace GALRALIX.SludgeEngine.Base
     {
         Rest,
         Click,
-        Dragging,
+        Drag,
         Release
     }
 

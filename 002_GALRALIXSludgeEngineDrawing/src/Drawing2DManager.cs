@@ -85,9 +85,9 @@ namespace GALRALIX.SludgeEngine.Drawing
         {
             IGraphicsDeviceService graphicsService = (IGraphicsDeviceService)Game.Services.GetService(typeof(IGraphicsDeviceService));
 
-            vertexDecl = new VertexDeclaration(graphicsService.GraphicsDevice,  VertexPositionColor.VertexElements);
+            vertexDecl = new VertexDeclaration(VertexPositionColor.VertexDeclaration.GetVertexElements());
 
-            effect = new BasicEffect(graphicsService.GraphicsDevice, null);
+            effect = new BasicEffect(graphicsService.GraphicsDevice);
 
             effect.VertexColorEnabled = true;
 
@@ -147,17 +147,13 @@ namespace GALRALIX.SludgeEngine.Drawing
 
                     ICameraManager camera = (ICameraManager)Game.Services.GetService(typeof(ICameraManager));
                     GraphicsDevice device = graphicsService.GraphicsDevice;
-                    device.VertexDeclaration = vertexDecl;
 
 
-                    effect.Begin();
-                    effect.Techniques[0].Passes[0].Begin();
+                    effect.CurrentTechnique.Passes[0].Apply();
                     VertexPositionColor[] pts = buffer.ToArray();
                     // A LineList takes vertices in pairs, so 8 vertices give 4 lines. An odd last
                     // vertex is dropped by the integer division.
-                    device.DrawUserPrimitives(PrimitiveType.LineList, pts, 0, (pts.Length / 2));
-                    effect.Techniques[0].Passes[0].End();
-                    effect.End();
+                    device.DrawUserPrimitives(PrimitiveType.LineList, pts, 0, (pts.Length / 2), vertexDecl);
                 }
             }
             //always clear out shapes before next draw

@@ -71,8 +71,8 @@ namespace GALRALIX.SludgeEngine.Drawing
         public override void Initialize()
         {
             IGraphicsDeviceService graphicsService = (IGraphicsDeviceService)Game.Services.GetService(typeof(IGraphicsDeviceService));
-            vertexDecl = new VertexDeclaration(graphicsService.GraphicsDevice, VertexPositionColor.VertexElements);
-            effect = new BasicEffect(graphicsService.GraphicsDevice, null);
+            vertexDecl = new VertexDeclaration(VertexPositionColor.VertexDeclaration.GetVertexElements());
+            effect = new BasicEffect(graphicsService.GraphicsDevice);
             effect.VertexColorEnabled = true; 
             base.Initialize();
         }
@@ -110,16 +110,12 @@ namespace GALRALIX.SludgeEngine.Drawing
                     effect.Projection = camera.ProjectionMatrix;
                     effect.View = camera.ViewMatrix;
                     GraphicsDevice device = graphicsService.GraphicsDevice;
-                    device.VertexDeclaration = vertexDecl;
 
-                    effect.Begin();
-                    effect.Techniques[0].Passes[0].Begin();
+                    effect.CurrentTechnique.Passes[0].Apply();
                     VertexPositionColor[] pts = buffer.ToArray();
                     // Vertices are paired into lines, so the primitive count is half the vertex
                     // count, rounded down.
-                    device.DrawUserPrimitives(PrimitiveType.LineList, pts, 0, (pts.Length / 2));
-                    effect.Techniques[0].Passes[0].End();
-                    effect.End();
+                    device.DrawUserPrimitives(PrimitiveType.LineList, pts, 0, (pts.Length / 2), vertexDecl);
                 }
             }
             //always clear out shapes before next draw
