@@ -1,0 +1,4 @@
+using (var game = new Example.ExampleGame())
+{
+    game.Run();
+}
