@@ -30,5 +30,70 @@ namespace Tests
             ContentItem item = configuration.Groups[1].ContentItems[0];
             Assert.Equal(new[] { "Texture2D", "MenuBack", "Blank" }, new[] { item.ContentType, item.ContentKey, item.FileLocation });
         }
+
+        [Fact]
+        public void LoadAllLoadsTheGroupAndUnloadGroupDropsIt()
+        {
+            using (TestGame game = new TestGame())
+            {
+                game.RunOneFrame();
+                GlobalContent.InitialiseContent("Content/content.xml");
+                GlobalContent.LoadAll("Main");
+
+                Texture2D texture = GlobalContent.Texture2Ds["Blank"];
+                Assert.Equal(8, texture.Width);
+                Assert.Equal(' ', GlobalContent.Fonts["Font"].Characters[0]);
+
+                GlobalContent.UnloadGroup("Main");
+                Assert.Empty(GlobalContent.Texture2Ds);
+                Assert.Empty(GlobalContent.Fonts);
+                Assert.True(texture.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void LoadNextItemLoadsEffectsModelsTexturesThenFonts()
+        {
+            using (TestGame game = new TestGame())
+            {
+                game.RunOneFrame();
+                Initialise(TwoGroups);
+                GlobalContent.PreLoadGroup("Main");
+                Assert.Equal(2, GlobalContent.ContentCount);
+
+                GlobalContent.LoadNextItem();
+                Assert.Equal((1, "Blank", "2D Textures"), (GlobalContent.LoadingCount, GlobalContent.CurrentFile, GlobalContent.CurrentContentType));
+                Assert.Equal(new[] { "White" }, GlobalContent.Texture2Ds.Keys);
+                Assert.Empty(GlobalContent.Fonts);
+
+                GlobalContent.LoadNextItem();
+                Assert.Equal((2, "Font", "Fonts"), (GlobalContent.LoadingCount, GlobalContent.CurrentFile, GlobalContent.CurrentContentType));
+                Assert.Equal(new[] { "MainFont" }, GlobalContent.Fonts.Keys);
+
+                Assert.Throws<ArgumentOutOfRangeException>(() => GlobalContent.LoadNextItem());
+            }
+        }
+
+        [Fact]
+        public void UnknownGroupThrowsAndUnknownTypeLoadsNothing()
+        {
+            Initialise(TwoGroups);
+            Assert.Throws<InvalidOperationException>(() => GlobalContent.PreLoadGroup("Options"));
+
+            // PreLoadGroup queues the four known types only; LoadItem itself skips any other.
+            ContentItem sound = ContentConfiguration.Deserialise(TwoGroups).Groups[0].ContentItems[1];
+            typeof(GlobalContent).GetMethod("LoadItem", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { sound });
+            Assert.Equal("Beep", GlobalContent.CurrentFile);
+            Assert.Empty(GlobalContent.Texture2Ds);
+            Assert.Empty(GlobalContent.Fonts);
+        }
+
+        private static void Initialise(string xml)
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, xml);
+            GlobalContent.InitialiseContent(path);
+            File.Delete(path);
+        }
     }
 }
