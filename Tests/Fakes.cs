@@ -21,7 +21,7 @@ namespace Tests
         public IActor CreateActor(string type)
         {
             Calls.Add("CreateActor " + type);
-            Actors.Add(new StandInActor(type, Vector3.Zero));
+            Actors.Add(new StandInActor(Vector3.Zero));
             return Actors[Actors.Count - 1];
         }
 

@@ -76,7 +76,7 @@ namespace Tests
             Step(600, 300, Up, Down);
             Assert.Empty(entities.Calls);
 
-            entities.SelectedActors.Add(new StandInActor("Tank", Vector3.Zero));
+            entities.SelectedActors.Add(new StandInActor(Vector3.Zero));
             Step(600, 300, Up, Down);
             Assert.Equal(new[] { "SetDestination" }, entities.Calls);
             Assert.True(Vector3.Distance(Ground(600, 300), entities.Destination) < 0.05f);

@@ -11,13 +11,11 @@ namespace Stubs
     {
         private float radius = 0.5f;
 
-        public StandInActor(string type, Vector3 position)
+        public StandInActor(Vector3 position)
         {
-            Type = type;
             Position = position;
         }
 
-        public string Type { get; private set; }
         public Vector3 Position { get; set; }
         public Vector3 AdjustedPosition { get { return Position; } }
         public bool IsDragged { get; set; }

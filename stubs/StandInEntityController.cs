@@ -31,7 +31,7 @@ namespace Stubs
 
         public IActor CreateActor(string type, Vector3 position)
         {
-            IActor actor = new StandInActor(type, position);
+            IActor actor = new StandInActor(position);
             Actors.Add(actor);
             Console.WriteLine("created a {0} actor at {1}", type, Format(position));
             return actor;
