@@ -32,7 +32,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LoadAllLoadsTheGroupAndUnloadGroupDropsIt()
+        public void LoadAllLoadsTheGroupAndUnloadGroupDropsItForAFreshLoad()
         {
             using (TestGame game = new TestGame())
             {
@@ -48,6 +48,10 @@ namespace Tests
                 Assert.Empty(GlobalContent.Texture2Ds);
                 Assert.Empty(GlobalContent.Fonts);
                 Assert.True(texture.IsDisposed);
+
+                // Loading the group again reads the file afresh, not the disposed cached texture.
+                GlobalContent.LoadAll("Main");
+                Assert.False(GlobalContent.Texture2Ds["Blank"].IsDisposed);
             }
         }
 

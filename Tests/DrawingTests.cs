@@ -1,4 +1,5 @@
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using GALRALIX.SludgeEngine.Base;
 using GALRALIX.SludgeEngine.Drawing;
 using Stubs;
@@ -54,7 +55,8 @@ namespace Tests
                 IDrawing3DManager drawing = game.Add<IDrawing3DManager>(new Drawing3DManager(game));
                 game.RunOneFrame();
 
-                drawing.AddLine(new Vector3(-2, 0, 1), new Vector3(2, 0, 1), Color.Lime, false);
+                IShape line = drawing.AddLine(new Vector3(-2, 0, 1), new Vector3(2, 0, 1), Color.Lime, false);
+                Assert.Equal(PrimitiveType.LineList, line.PrivitiveType);
                 game.RunOneFrame();
 
                 Vector3 pixel = game.GraphicsDevice.Viewport.Project(new Vector3(1, 0, 1), camera.ProjectionMatrix, camera.ViewMatrix, Matrix.Identity);

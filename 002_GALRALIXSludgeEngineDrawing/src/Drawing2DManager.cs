@@ -170,8 +170,8 @@ namespace GALRALIX.SludgeEngine.Drawing
         #region IDisposable Members
 
         /// <summary>
-        /// Only the vertex declaration is released here. Setting it to null makes a second call do
-        /// nothing.
+        /// The vertex declaration and the effect are released here. Setting each to null makes a
+        /// second call do nothing.
         /// </summary>
         protected virtual void Dispose(bool all)
         {
@@ -179,6 +179,11 @@ namespace GALRALIX.SludgeEngine.Drawing
             {
                 vertexDecl.Dispose();
                 vertexDecl = null;
+            }
+            if (effect != null)
+            {
+                effect.Dispose();
+                effect = null;
             }
         }
 

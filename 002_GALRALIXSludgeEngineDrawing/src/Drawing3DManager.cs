@@ -132,7 +132,8 @@ namespace GALRALIX.SludgeEngine.Drawing
         #region IDisposable Members
 
         /// <summary>
-        /// Only the vertex declaration is released, and nulling it makes repeat calls harmless.
+        /// The vertex declaration and the effect are released here. Setting each to null makes a
+        /// second call do nothing.
         /// </summary>
         protected virtual void Dispose(bool all)
         {
@@ -140,6 +141,11 @@ namespace GALRALIX.SludgeEngine.Drawing
             {
                 vertexDecl.Dispose();
                 vertexDecl = null;
+            }
+            if (effect != null)
+            {
+                effect.Dispose();
+                effect = null;
             }
         }
 

@@ -15,7 +15,7 @@ namespace GALRALIX.SludgeEngine.Drawing
         {
             position = inPosition;
             drawColor = color;
-            PrivitiveType = PrimitiveType.PointList;
+            PrivitiveType = PrimitiveType.LineList;
 
             // The first vertex is the start and the second is the end, both in one colour. Unlike
             // Rectangle, the Z of each input is kept.

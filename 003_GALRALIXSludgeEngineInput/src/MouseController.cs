@@ -200,10 +200,18 @@ namespace GALRALIX.SludgeEngine.Input
             Microsoft.Xna.Framework.Vector3 translate = this.GetCoordinates(new Vector2(mouseState.X, mouseState.Y), camera);
 
             end = new Vector2(mouseState.X, mouseState.Y);
-            // width and height may be negative when dragging up or left. If either is zero, the
-            // divisions below give infinite or NaN projection terms.
+            // width and height may be negative when dragging up or left. A zero one is taken as
+            // one pixel, since the divisions below would give infinite or NaN projection terms.
             int height = (int)(end.Y - start.Y);
             int width = (int)(end.X - start.X);
+            if (height == 0)
+            {
+                height = 1;
+            }
+            if (width == 0)
+            {
+                width = 1;
+            }
 
             Vector2 center = new Vector2((start.X + end.X) / 2, (start.Y + end.Y) / 2);
 

@@ -143,8 +143,10 @@ namespace GALRALIX.SludgeEngine.Base.GlobalContent
             var items = group.ContentItems.Where( n => ( n.ContentType == "Effect" ) );
             foreach( ContentItem item in items )
             {
-                // Disposed before removal, so other holders of this effect see a disposed object.
-                Effects[item.ContentKey].Dispose();
+                // Unloaded through the game's content manager, which disposes it and drops its
+                // cached copy, so a later load reads the file again. Other holders of this effect
+                // see a disposed object.
+                GameInformation.Game.Content.UnloadAsset( item.FileLocation );
                 Effects.Remove( item.ContentKey );
             }
         }
@@ -164,7 +166,8 @@ namespace GALRALIX.SludgeEngine.Base.GlobalContent
             var items = group.ContentItems.Where( n => ( n.ContentType == "Texture2D" ) );
             foreach( ContentItem item in items )
             {
-                Texture2Ds[item.ContentKey].Dispose();
+                // As with effects, the content manager disposes it and forgets its cached copy.
+                GameInformation.Game.Content.UnloadAsset( item.FileLocation );
                 Texture2Ds.Remove( item.ContentKey );
             }
         }
