@@ -145,8 +145,9 @@ namespace GALRALIX.SludgeEngine.Base.GlobalContent
             {
                 // Unloaded through the game's content manager, which disposes it and drops its
                 // cached copy, so a later load reads the file again. Other holders of this effect
-                // see a disposed object.
-                GameInformation.Game.Content.UnloadAsset( item.FileLocation );
+                // see a disposed object. The manager caches under the name with '/' separators
+                // and UnloadAsset does not convert a '\' itself.
+                GameInformation.Game.Content.UnloadAsset( item.FileLocation.Replace( '\\', '/' ) );
                 Effects.Remove( item.ContentKey );
             }
         }
@@ -167,7 +168,7 @@ namespace GALRALIX.SludgeEngine.Base.GlobalContent
             foreach( ContentItem item in items )
             {
                 // As with effects, the content manager disposes it and forgets its cached copy.
-                GameInformation.Game.Content.UnloadAsset( item.FileLocation );
+                GameInformation.Game.Content.UnloadAsset( item.FileLocation.Replace( '\\', '/' ) );
                 Texture2Ds.Remove( item.ContentKey );
             }
         }
