@@ -133,7 +133,7 @@ namespace GALRALIX.SludgeEngine.Input
                         position.Y = mouseState.Y;
                         Ray r = this.GetRay(position, camera);
 
-                        Microsoft.Xna.Framework.Vector3 coord = terrain.PickTerrain(r, camera.Position);
+                        Vector3 coord = terrain.PickTerrain(r, camera.Position);
 
                         entities.SetDestination(coord);
                     }
@@ -197,7 +197,7 @@ namespace GALRALIX.SludgeEngine.Input
 
         private void Dragging(MouseState mouseState, IEntityController entities, ICameraComponent camera)
         {
-            Microsoft.Xna.Framework.Vector3 translate = this.GetCoordinates(new Vector2(mouseState.X, mouseState.Y), camera);
+            Vector3 translate = this.GetCoordinates(new Vector2(mouseState.X, mouseState.Y), camera);
 
             end = new Vector2(mouseState.X, mouseState.Y);
             // width and height may be negative when dragging up or left. A zero one is taken as
@@ -256,7 +256,7 @@ namespace GALRALIX.SludgeEngine.Input
                 position.Y = mouseState.Y;
                 Ray r = this.GetRay(position, camera);
 
-                Microsoft.Xna.Framework.Vector3 coord = terrain.PickTerrain(r, camera.Position);
+                Vector3 coord = terrain.PickTerrain(r, camera.Position);
                 
 
                 newUnit.Position = coord;
@@ -289,16 +289,16 @@ namespace GALRALIX.SludgeEngine.Input
             Matrix projection = camera.ProjectionMatrix;
             Matrix world = Matrix.Identity;
             // get Ray from Mouse
-            Microsoft.Xna.Framework.Vector3 nearSource = new Microsoft.Xna.Framework.Vector3(position, 5.0f);
-            Microsoft.Xna.Framework.Vector3 farSource = new Microsoft.Xna.Framework.Vector3(position, 7.0f);
+            Vector3 nearSource = new Vector3(position, 5.0f);
+            Vector3 farSource = new Vector3(position, 7.0f);
 
-            Microsoft.Xna.Framework.Vector3 nearPoint = Game.GraphicsDevice.Viewport.Unproject(nearSource,
+            Vector3 nearPoint = Game.GraphicsDevice.Viewport.Unproject(nearSource,
                               projection, view, world);
 
-            Microsoft.Xna.Framework.Vector3 farPoint = Game.GraphicsDevice.Viewport.Unproject(farSource,
+            Vector3 farPoint = Game.GraphicsDevice.Viewport.Unproject(farSource,
                              projection, view, world);
 
-            Microsoft.Xna.Framework.Vector3 direction = farPoint - nearPoint;
+            Vector3 direction = farPoint - nearPoint;
 
             direction.Normalize();
             Ray ray = new Ray(nearPoint, direction);
@@ -306,21 +306,21 @@ namespace GALRALIX.SludgeEngine.Input
             return ray;
         }
 
-        private Microsoft.Xna.Framework.Vector3 GetCoordinates(Vector2 position, ICameraComponent camera)
+        private Vector3 GetCoordinates(Vector2 position, ICameraComponent camera)
         {
             Matrix view = camera.ViewMatrix;
             Matrix projection = camera.ProjectionMatrix;
             // get Ray from Mouse
-            Microsoft.Xna.Framework.Vector3 nearSource = new Microsoft.Xna.Framework.Vector3(position, 5.0f);
-            Microsoft.Xna.Framework.Vector3 farSource = new Microsoft.Xna.Framework.Vector3(position, 7.0f);
+            Vector3 nearSource = new Vector3(position, 5.0f);
+            Vector3 farSource = new Vector3(position, 7.0f);
 
-            Microsoft.Xna.Framework.Vector3 nearPoint = Game.GraphicsDevice.Viewport.Unproject(nearSource,
+            Vector3 nearPoint = Game.GraphicsDevice.Viewport.Unproject(nearSource,
                               projection, view, Matrix.Identity);
 
-            Microsoft.Xna.Framework.Vector3 farPoint = Game.GraphicsDevice.Viewport.Unproject(farSource,
+            Vector3 farPoint = Game.GraphicsDevice.Viewport.Unproject(farSource,
                              projection, view, Matrix.Identity);
 
-            Microsoft.Xna.Framework.Vector3 direction = farPoint - nearPoint;
+            Vector3 direction = farPoint - nearPoint;
 
             direction.Normalize();
             Ray ray = new Ray(nearPoint, direction);
@@ -329,7 +329,7 @@ namespace GALRALIX.SludgeEngine.Input
             // origin.
             Plane ground = new Plane(new Vector4(0, 1, 0, 0));
             float? distance = ray.Intersects(ground);
-            Microsoft.Xna.Framework.Vector3 ret = new Microsoft.Xna.Framework.Vector3();
+            Vector3 ret = new Vector3();
             if (distance != null)
             {
                 ret = ray.Position + ray.Direction * (float)distance;
