@@ -145,7 +145,6 @@ namespace GALRALIX.SludgeEngine.Drawing
                     IGraphicsDeviceService graphicsService = (IGraphicsDeviceService)Game.Services.GetService(typeof(IGraphicsDeviceService));
 
 
-                    ICameraManager camera = (ICameraManager)Game.Services.GetService(typeof(ICameraManager));
                     GraphicsDevice device = graphicsService.GraphicsDevice;
 
 

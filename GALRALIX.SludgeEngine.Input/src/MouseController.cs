@@ -32,9 +32,7 @@ namespace GALRALIX.SludgeEngine.Input
             previousState = currentState;
             currentState = Mouse.GetState();
 
-            ICameraManager cameraManager = (ICameraManager)this.Game.Services.GetService(typeof(ICameraManager));
             IDrawing2DManager drawing = (IDrawing2DManager)this.Game.Services.GetService(typeof(IDrawing2DManager));
-            IEntityController entities = (IEntityController)this.Game.Services.GetService(typeof(IEntityController));
 
 
             // The drag box is only queued here, while Dragging has set start and end this frame or
